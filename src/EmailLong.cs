@@ -75,8 +75,8 @@ namespace PELDEBEX.ServerCluster.Email
 		{
 			if (object.ReferenceEquals(other, this))
 				return true;
-			// The cast to object makes this a reference test rather than a call into the
-			// overloaded == operators of this class.
+			// The cast selects operator ==(EmailLong, object). That operator tests references
+			// and null before calling Equals, so this check cannot recurse back into this method.
 			if (other == (object)null)
 				return false;
 			if (Email != other.Email)
