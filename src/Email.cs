@@ -462,10 +462,10 @@ namespace PELDEBEX.ServerCluster.Email
             {
                 return true;
             }
-            // The cast selects operator ==(Email, Email). That operator tests both sides through
+            // This selects operator ==(Email, Email). That operator tests both sides through
             // object casts before calling Equals, so this check cannot recurse back into this
             // method.
-            if (other == (Email)null)
+            if (other == null)
             {
                 return false;
             }
@@ -509,8 +509,7 @@ namespace PELDEBEX.ServerCluster.Email
             {
                 return false;
             }
-            Email o = (Email)obj;
-            return Equals(o);
+            return Equals((Email)obj);
         }
 
         public override int GetHashCode()
@@ -582,7 +581,7 @@ namespace PELDEBEX.ServerCluster.Email
             {
                 return true;
             }
-            if ((object)obj1 == null || (object)obj2 == null)
+            if (obj1 == null || (object)obj2 == null)
             {
                 return false;
             }
@@ -637,7 +636,7 @@ namespace PELDEBEX.ServerCluster.Email
             // This reads back the byte written for Importance and casts it to the enum. The value
             // is not checked against the defined members, so an unknown byte still becomes an
             // Importance.
-            Importance = (Importance)(byte)reader.ReadByte();
+            Importance = (Importance)reader.ReadByte();
             Subject = reader.ReadString();
             SentOn = reader.ReadDateTime();
             BinaryFileId = reader.ReadGuid();

@@ -103,8 +103,7 @@ namespace PELDEBEX.ServerCluster.Email
 				return false;
 			if (obj.GetType() != GetType())
 				return false;
-			EmailLong o = (EmailLong)obj;
-			return Equals(o);
+			return Equals((EmailLong)obj);
 		}
 
 		public override int GetHashCode()
